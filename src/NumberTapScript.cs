@@ -91,16 +91,18 @@ public class NumberTapScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reuses the numbers' own current positions as the slots. The x values and y values are
-	/// shuffled separately, so new positions can pair an x with a different y.
+	/// Reuses the numbers' own current positions as the slots. One shuffle gives both x and y, so
+	/// each number lands on a slot of its own.
 	/// </summary>
 	public void Init() {
 		
-		var xs = Shuffle (numbers).Select (x => {
+		var slots = Shuffle (numbers);
+
+		var xs = slots.Select (x => {
 			return x.transform.position.x;
 		}).ToList ();
 			
-		var ys = Shuffle (numbers).Select (x => {
+		var ys = slots.Select (x => {
 			return x.transform.position.y;
 		}).ToList ();
 
