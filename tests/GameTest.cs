@@ -56,10 +56,12 @@ public abstract class GameTest
 		return Engine.Objects.Where(go => go.name.StartsWith(prefix) && go.activeInHierarchy).Select(go => go.name).ToList();
 	}
 
-	// The player's velocity, as its animator last had it.
+	// How fast the player swims in the next frame.
 	protected static float Speed()
 	{
-		return Find("Player").GetComponent<Animator>().GetFloat("Speed");
+		float x = At("Player").x;
+		Run("frames 1");
+		return (At("Player").x - x) / Time.deltaTime;
 	}
 
 	protected static Engine.ScreenItem OnScreen(string text)

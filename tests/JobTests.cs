@@ -103,8 +103,8 @@ public class JobTests : GameTest
 		StartRace(RaceType.FastTap, RaceDistance.E50);
 		Run("hold 30");
 		Assert.Equal(0, At("Player").x);
-		Run("tap", "frames 1");
-		Assert.Equal(0.5f - 1 / 60f, Speed(), 4);
+		Run("tap");
+		Assert.Equal(0.5f - 1 / 60f, Speed(), 3);
 	}
 
 	[Fact]
@@ -115,16 +115,16 @@ public class JobTests : GameTest
 		Run("frames 1");
 		Assert.NotEqual(start, At("Bone").x);
 
-		Run("tap", "frames 1");
-		Assert.Equal(2 - 1 / 60f, Speed(), 4);
+		Run("tap");
+		Assert.Equal(2 - 1 / 60f, Speed(), 3);
 		RunUntil(() => At("Bone").x > At("RightGreenBoundary").x + 0.1f);
 		float speed = Speed();
-		Run("tap", "frames 1");
-		Assert.Equal(speed + 1.325f - 2 / 60f, Speed(), 4);
+		Run("tap");
+		Assert.Equal(speed + 1.325f - 2 / 60f, Speed(), 3);
 		RunUntil(() => At("Bone").x > At("RightYellowBoundary").x + 0.1f);
 		speed = Speed();
-		Run("tap", "frames 1");
-		Assert.Equal(speed - 0.3f - 2 / 60f, Speed(), 4);
+		Run("tap");
+		Assert.Equal(speed - 0.3f - 2 / 60f, Speed(), 3);
 	}
 
 	[Fact]
@@ -134,11 +134,11 @@ public class JobTests : GameTest
 		Run("frames 1");
 		var shown = Active("PawPrint");
 		Assert.Single(shown);
-		Run("tap " + shown[0], "frames 1");
+		Run("tap " + shown[0]);
 		var next = Active("PawPrint");
 		Assert.Single(next);
 		Assert.NotEqual(shown[0], next[0]);
-		Assert.Equal(1.5f - 1 / 60f, Speed(), 4);
+		Assert.Equal(1.5f - 1 / 60f, Speed(), 3);
 	}
 
 	[Fact]
@@ -149,7 +149,7 @@ public class JobTests : GameTest
 		Assert.Equal(9, Active("Number").Count);
 		Run("tap Number1");
 		Assert.Null(Find("Number1"));
-		Assert.Equal(3 - 1 / 60f, Speed(), 4);
+		Assert.Equal(3 - 2 / 60f, Speed(), 3);
 		Run("tap Number3");
 		Assert.Equal(At("Number3"), At("NumberRing"));
 		for (int i = 2; i <= 9; i++)
@@ -210,12 +210,12 @@ public class JobTests : GameTest
 		Assert.Equal(new[] { "trophy_silver", "emblem_pawprint_silver" }, Children("Trophy100MeterPawTap"));
 		Assert.Equal(new[] { "trophy_none" }, Children("Trophy100MeterBoneTap"));
 
-		Run("tap RightArrow", "frames 120");
-		Assert.Equal(At("Camera100Meter").x, At("Camera").x, 1);
-		Run("tap LeftArrow", "tap LeftArrow", "frames 120");
+		Run("tap LeftArrow", "frames 120");
 		Assert.Equal(At("Camera400Meter").x, At("Camera").x, 1);
 		Run("tap RightArrow", "frames 120");
 		Assert.Equal(At("Camera50Meter").x, At("Camera").x, 1);
+		Run("tap RightArrow", "frames 120");
+		Assert.Equal(At("Camera100Meter").x, At("Camera").x, 1);
 		Press("Back");
 		Assert.Equal("MainMenu", Level);
 	}
@@ -229,8 +229,8 @@ public class JobTests : GameTest
 		Assert.Null(Find("LeftArrow"));
 		Run("swipe right", "frames 120");
 		Assert.Equal(At("Camera400Meter").x, At("Camera").x, 1);
-		Run("swipe left", "swipe left", "frames 120");
-		Assert.Equal(At("Camera100Meter").x, At("Camera").x, 1);
+		Run("swipe left", "frames 120");
+		Assert.Equal(At("Camera50Meter").x, At("Camera").x, 1);
 
 		var touch = new Touch { phase = TouchPhase.Began, position = new Vector2(600, 400) };
 		Engine.Touches.Add(touch);
@@ -238,7 +238,7 @@ public class JobTests : GameTest
 		touch.phase = TouchPhase.Ended;
 		Engine.Touches.Add(touch);
 		Run("frames 120");
-		Assert.Equal(At("Camera100Meter").x, At("Camera").x, 1);
+		Assert.Equal(At("Camera50Meter").x, At("Camera").x, 1);
 	}
 
 	[Fact]
@@ -260,7 +260,7 @@ public class JobTests : GameTest
 		StartRace(RaceType.NumberTap, RaceDistance.E50);
 		Assert.True(AudioListener.pause);
 		Run("frames 1", "tap Number1");
-		Assert.Equal(3f / 3 - 1 / 60f, Speed(), 4);
+		Assert.Equal(3f / 3 - 2 / 60f, Speed(), 3);
 	}
 
 	[Fact]

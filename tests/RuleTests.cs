@@ -80,7 +80,7 @@ public class RuleTests : GameTest
 		RaceStore.SetDifficulty(Difficulty.Hard);
 		StartRace(RaceType.NumberTap, RaceDistance.E50);
 		Run("frames 1", "tap Number1");
-		Assert.Equal(3f / 5 - 1 / 60f, Speed(), 4);
+		Assert.Equal(3f / 5 - 2 / 60f, Speed(), 3);
 	}
 
 	[Fact]

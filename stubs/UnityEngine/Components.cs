@@ -40,13 +40,6 @@ namespace UnityEngine
 		{
 			floats[name] = value;
 		}
-
-		public float GetFloat(string name)
-		{
-			float value;
-			floats.TryGetValue(name, out value);
-			return value;
-		}
 	}
 
 	public class Camera : Component
