@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -60,7 +61,7 @@ public class JobTests : GameTest
 		var controller = Find("GameController").GetComponent<RaceControllerScript>();
 		var countDown = Find("CountDown").GetComponent<GUIText>();
 		Assert.True(countDown.color.a < 1);
-		var shown = new System.Collections.Generic.List<string>();
+		var shown = new List<string>();
 		while (Find("CountDown") != null)
 		{
 			Assert.False(controller.RaceStarted);

@@ -52,7 +52,7 @@ namespace UnityEngine
 		// Builds the level of the given name; registered by the host.
 		public static Action<string> Loader;
 		internal static string PendingLevel;
-		public static int FrameCount { get; private set; }
+		internal static int FrameCount;
 
 		// The input of the coming frame; cleared after it.
 		public static Vector2? Click;
