@@ -54,7 +54,6 @@ public static class Levels
 
 	static void Race()
 	{
-		// The dogs come before the controller, so a finished dog's time is stamped before it scores.
 		var player = Dog("Player", 0);
 		var playerScript = player.AddComponent<PlayerScript>();
 		playerScript.SoundSplash1Object = Sound("SoundSplash1");

@@ -118,9 +118,8 @@ public class BoneTapScript : MonoBehaviour
 		RaceControllerScript raceController = gameController.GetComponent<RaceControllerScript>();
 		if(!raceController.RaceStarted) return;
 		
-		// The mouse is used only on the Windows player and the OSX editor, and every other
-		// platform reads touches.
-		if (RuntimePlatform.WindowsPlayer == Application.platform || RuntimePlatform.OSXEditor == Application.platform)
+		// Android and iPhone read touches, and every other platform uses the mouse.
+		if (RuntimePlatform.Android != Application.platform && RuntimePlatform.IPhonePlayer != Application.platform)
 		{
 			// Use mouse for testing purpose
 			if (Input.GetMouseButtonDown(0))

@@ -10,6 +10,7 @@ public class CountDownScript : MonoBehaviour
 	public GameObject SoundStartingPistolObject;
 	
 	private bool paused;
+	private bool pistolPlayed;
 
 	void Awake() 
 	{
@@ -47,10 +48,10 @@ public class CountDownScript : MonoBehaviour
 		
 		guiText.color = c;
 		
-		// Play() is reached on every call while the value is 1, which restarts the pistol sound
-		// repeatedly.
-		if (StartingValue == 1) 
+		// The pistol plays once, when the value first reaches 1.
+		if (StartingValue == 1 && !pistolPlayed) 
 		{
+			pistolPlayed = true;
 			SoundStartingPistolObject.audio.Play();
 		}
 		

@@ -39,7 +39,7 @@ public class FastTapScript : MonoBehaviour
 		
 		// Desktop adds a little velocity every frame the button is held, and touch adds a larger
 		// amount once per new tap.
-		if (RuntimePlatform.WindowsPlayer == Application.platform || RuntimePlatform.OSXEditor == Application.platform)
+		if (RuntimePlatform.Android != Application.platform && RuntimePlatform.IPhonePlayer != Application.platform)
 		{
 			if(Input.GetButton("Fire1")) 
 			{

@@ -44,6 +44,9 @@ public class OpponentScript : MonoBehaviour {
 	public float GetRaceTime() {
 		// An unfinished opponent reports MaxValue, so any finished player time compares as faster.
 		if (Finished) {
+			if (finishTime == 0) {
+				finishTime = Time.realtimeSinceStartup;
+			}
 			return finishTime - startTime;
 		}
 		
@@ -57,8 +60,8 @@ public class OpponentScript : MonoBehaviour {
 		}
 
 		if (Finished) {
-			// The first Update after Finished is set stamps the time; the zero check keeps later
-			// frames from moving it.
+			// The first Update or GetRaceTime after Finished is set stamps the time; the zero check
+			// keeps later frames from moving it.
 			if (finishTime == 0) {
 				finishTime = Time.realtimeSinceStartup;
 			}

@@ -73,6 +73,9 @@ public class PlayerScript : MonoBehaviour {
 	/// </summary>
 	public float GetRaceTime() {
 		if (Finished) {
+			if (finishTime == 0) {
+				finishTime = Time.realtimeSinceStartup;
+			}
 			return finishTime - startTime;
 		}
 

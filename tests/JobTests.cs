@@ -72,7 +72,7 @@ public class JobTests : GameTest
 			Run("frames 1");
 		}
 		Assert.Equal(new[] { "3", "2", "1", "Start!" }, shown);
-		Assert.True(Find("SoundStartingPistol").audio.timesPlayed > 0);
+		Assert.Equal(1, Find("SoundStartingPistol").audio.timesPlayed);
 		Assert.True(controller.RaceStarted);
 	}
 
@@ -84,6 +84,10 @@ public class JobTests : GameTest
 		Assert.Equal(0, At("Player").x);
 		Assert.True(At("Opponent1").x > 0);
 		Assert.Equal("1.00", Find("Timer").GetComponent<GUIText>().text);
+		// A dog finished in this frame is timed before its own Update has run.
+		var opponent = Find("Opponent3").GetComponent<OpponentScript>();
+		opponent.Finished = true;
+		Assert.Equal(1, opponent.GetRaceTime(), 3);
 
 		Run("hold 480");
 		Assert.True(Find("Player").GetComponent<PlayerScript>().Finished);
@@ -96,6 +100,11 @@ public class JobTests : GameTest
 	[Fact]
 	public void FastTapBoostsWhileHeldOnADesktopAndOnEachTouchOnAPhone()
 	{
+		StartRace(RaceType.FastTap, RaceDistance.E50);
+		Run("hold 30");
+		Assert.True(At("Player").x > 0);
+
+		Program.Start(RuntimePlatform.LinuxPlayer, null);
 		StartRace(RaceType.FastTap, RaceDistance.E50);
 		Run("hold 30");
 		Assert.True(At("Player").x > 0);
@@ -126,6 +135,11 @@ public class JobTests : GameTest
 		speed = Speed();
 		Run("tap");
 		Assert.Equal(speed - 0.3f - 2 / 60f, Speed(), 3);
+
+		Program.Start(RuntimePlatform.LinuxPlayer, null);
+		StartRace(RaceType.BoneTap, RaceDistance.E50);
+		Run("tap", "frames 1");
+		Assert.True(At("Player").x > 0);
 	}
 
 	[Fact]
@@ -175,6 +189,13 @@ public class JobTests : GameTest
 		Assert.Equal(Find("Player").GetComponent<PlayerScript>().GetRaceTime(), RaceStore.BestTime(RaceType.FastTap, RaceDistance.E50));
 		Assert.NotNull(OnScreen("New Record Time!!!"));
 		Assert.Equal(new[] { "MenuButton", "RetryButton" }, new[] { "MenuButton", "PauseButton", "PlayButton", "RetryButton" }.Where(b => Find(b) != null));
+
+		// Scored before the player's own Update in the frame it finishes, the time is still right.
+		StartRace(RaceType.FastTap, RaceDistance.E50);
+		Run("frames 60");
+		Find("Player").GetComponent<PlayerScript>().Finished = true;
+		Find("GameController").SendMessage("Update", SendMessageOptions.DontRequireReceiver);
+		Assert.Equal(1, RaceStore.BestTime(RaceType.FastTap, RaceDistance.E50), 3);
 	}
 
 	[Fact]

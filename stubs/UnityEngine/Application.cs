@@ -10,7 +10,10 @@ namespace UnityEngine
 	public enum RuntimePlatform
 	{
 		OSXEditor,
+		OSXPlayer,
 		WindowsPlayer,
+		WindowsEditor,
+		LinuxPlayer,
 		IPhonePlayer,
 		Android
 	}
