@@ -30,7 +30,7 @@ public class PawTapScript : MonoBehaviour {
 
 		playerScript = playerDog.GetComponent<PlayerScript> ();
 
-		pawPrints = GameObject.FindGameObjectsWithTag ("PawPrint").OfType<GameObject>().ToList ();
+		pawPrints = GameObject.FindGameObjectsWithTag ("PawPrint").ToList ();
 		pawPrints.ForEach (pp => {
 			pp.SetActive (false);
 		});
