@@ -110,8 +110,7 @@ public class NumberTapScript : MonoBehaviour {
 
 		foreach (var number in numbers) {
 			// Uses this object's z so all numbers share one depth.
-			var pos = new Vector3(xs[index], ys[index], gameObject.transform.position.z);
-			number.transform.position = pos;
+			number.transform.position = new Vector3(xs[index], ys[index], gameObject.transform.position.z);
 			number.SetActive(true);
 
 			index++;
@@ -123,9 +122,7 @@ public class NumberTapScript : MonoBehaviour {
 
 	List<T> Shuffle<T>(List<T> objects) {
 		var results = new List<T>();
-		var randomIndicies = RandomIndicies (objects.Count).ToArray ();
-
-		foreach (var index in randomIndicies) {
+		foreach (var index in RandomIndicies (objects.Count)) {
 			results.Add(objects[index]);
 		}
 

@@ -14,9 +14,7 @@ public class PauseButtonScript : MonoBehaviour {
 
 		// The message reaches every active GameObject, and DontRequireReceiver lets objects
 		// without OnPauseGame ignore it.
-		var array = FindObjectsOfType (typeof(GameObject));
-			
-		foreach (GameObject gameObject in array) {
+		foreach (GameObject gameObject in FindObjectsOfType (typeof(GameObject))) {
 			gameObject.SendMessage("OnPauseGame", SendMessageOptions.DontRequireReceiver);
 		}
 

@@ -11,9 +11,7 @@ public class PlayButtonScript : MonoBehaviour {
 	}
 	
 	public void OnMouseUp() {
-		var array = FindObjectsOfType (typeof(GameObject));
-		
-		foreach (GameObject gameObject in array) {
+		foreach (GameObject gameObject in FindObjectsOfType (typeof(GameObject))) {
 			// Sends resume to every active GameObject, the counterpart of the pause broadcast.
 			gameObject.SendMessage("OnResumeGame", SendMessageOptions.DontRequireReceiver);
 		}

@@ -88,9 +88,7 @@ public class PlayerScript : MonoBehaviour {
 
 	void PlaySplashSound() {
 		// Next(3) gives 0, 1 or 2, one for each splash sound.
-		var values = splashRandom.Next (3);
-				
-		switch (values) {
+		switch (splashRandom.Next (3)) {
 		case 0:
 			SoundSplash1Object.audio.Play();
 			break;

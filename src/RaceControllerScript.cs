@@ -57,8 +57,7 @@ public class RaceControllerScript : MonoBehaviour {
 	void Start () {
 		fader = new Fader(Color.white);
 		
-		bool sound = RaceStore.IsSoundOn();
-		AudioListener.pause = !sound;
+		AudioListener.pause = !RaceStore.IsSoundOn();
 		
 		RaceStarted = false;
 		

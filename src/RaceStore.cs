@@ -25,13 +25,11 @@ public class RaceStore {
 	public static string MakeRaceMedalKey(RaceType raceType, RaceDistance raceDistance) {
 		// The key includes the enum names, for example "PawTap.<distance>.Medal", so renaming enum
 		// members orphans saved data.
-		var key = raceType.ToString() + "." + raceDistance + ".Medal";
-		return key;
+		return raceType.ToString() + "." + raceDistance + ".Medal";
 	}
 	
 	public static string MakeRaceTimeKey(RaceType raceType, RaceDistance raceDistance) {
-		var key = raceType.ToString() + "." + raceDistance + ".Time";
-		return key;
+		return raceType.ToString() + "." + raceDistance + ".Time";
 	}
 	
 	public static bool ThisRaceMedalIsTheBestYet(Medal medal, RaceType raceType, RaceDistance raceDistance) {
@@ -50,17 +48,14 @@ public class RaceStore {
 		var key = MakeRaceMedalKey(raceType, raceDistance);
 		
 		if (PlayerPrefs.HasKey (key)) {
-			var result = PlayerPrefs.GetString(key);
-			var results = (Medal)Enum.Parse(typeof(Medal), result);
-			return results;
+			return (Medal)Enum.Parse(typeof(Medal), PlayerPrefs.GetString(key));
 		}
 		
 		return Medal.None;
 	}
 	
 	public static void RecordRaceResults(Medal medal, RaceType raceType, RaceDistance raceDistance) {
-		var medalKey = MakeRaceMedalKey(raceType, raceDistance);
-		PlayerPrefs.SetString(medalKey, medal.ToString ());
+		PlayerPrefs.SetString(MakeRaceMedalKey(raceType, raceDistance), medal.ToString ());
 	}
 
 	public static void StoreRaceMedalIfNecessary(Medal medal, RaceType raceType, RaceDistance raceDistance) {
@@ -87,9 +82,7 @@ public class RaceStore {
 	/// Writes unconditionally; callers must compare against BestTime first.
 	/// </summary>
 	public static void NewBestTime(RaceType raceType, RaceDistance raceDistance, float time) {
-		var key = MakeRaceTimeKey(raceType, raceDistance);
-
-		PlayerPrefs.SetFloat(key, time);
+		PlayerPrefs.SetFloat(MakeRaceTimeKey(raceType, raceDistance), time);
 	}
 
 	public static void SetSound(bool sound) {
