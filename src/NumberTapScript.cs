@@ -145,8 +145,8 @@ public class NumberTapScript : MonoBehaviour {
 		firstDisplayed = false;
 
 		// Numbers stay hidden until the race starts and Update lays out the first round.
-		numbers.ForEach (pp => {
-			pp.SetActive (false);
+		numbers.ForEach (number => {
+			number.SetActive (false);
 		});
 
 		playerScript = PlayerDog.GetComponent<PlayerScript> ();

@@ -37,12 +37,12 @@ public class SwimLaneScript : MonoBehaviour {
 	}
 	
 	private Vector3 CalculateSwimLanePosition(GameObject dog, GameObject swimLaneDog) {
-		float distanceToGoSoFar = dog.transform.position.x - StartingLine.transform.position.x;
+		float distanceSoFar = dog.transform.position.x - StartingLine.transform.position.x;
 		
 		// Example: start x=0, finish x=50, dog x=25 gives 0.5, so the marker sits at swimLaneStart
 		// + 0.126. The value is not clamped, so a dog behind the start or past the finish lands
 		// off the lane. Equal start and finish x divides by zero.
-		float percentage = distanceToGoSoFar / totalDistance;
+		float percentage = distanceSoFar / totalDistance;
 		
 		float amountToMoveAlongSwimLane = swimLaneLength * percentage;
 		
