@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test for each job of the game, J1 to J16.
+/// One test for each job of the game.
 /// </summary>
 public class JobTests : GameTest
 {
